@@ -1,0 +1,9 @@
+/*
+ * Declares an empty class with no members, fields or behaviour.
+ */
+using UnityEngine;
+
+public class DroneStart
+{
+
+}

@@ -1,0 +1,20 @@
+using UnityEngine;
+
+public class Pakistani_truck_add : MonoBehaviour
+{
+
+    void Start()
+    {
+
+    }
+
+    void Update()
+    {
+
+        if (Input.GetMouseButton(0) && GetComponent<GUITexture>().HitTest(Input.mousePosition))
+        {
+            print("WTF");
+            Application.OpenURL("https://play.google.com/store/apps/details?id=com.example.truckdrive&hl=en");
+        }
+    }
+}
