@@ -22,8 +22,6 @@ public class CameraViewHandlingButton : MonoBehaviour
 	// Use this for initialization
 	void Start () 
 	{
-		PlayerPrefs.SetInt ("Car1", 1);
-		SelectCar.SelectChingchiValue = 1;
 
 	}
 	// Update is called once per frame

@@ -23,10 +23,6 @@ public class LevelsHandler : MonoBehaviour
 		transform.parent = null;
 		GameOver.SetActive (false);
 
-		// The key is written as 1 just before the checks below read it, so while this line stays,
-		// only the first branch runs and Level_Points[0] is the level shown.
-		PlayerPrefs.SetInt ("LevelSelected", 1);
-
 		if(PlayerPrefs.GetInt("LevelSelected") == 1)
 		{
 			for (int i = 0; i < Level_Points.Length; i++) {

@@ -22,7 +22,7 @@ public class PatrolPump : MonoBehaviour {
 		if(col.gameObject.name == "Body"){
 			RunUpdate = true;
 			JeepRef = col.transform.root.gameObject;
-			FillFuel = true;
+			FuelBarScript.FillFuel = true;
 		}
 		}
 }

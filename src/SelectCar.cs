@@ -44,6 +44,7 @@ public class SelectCar : MonoBehaviour {
 				
 				PlayerPrefs.SetInt ("Car1", 1);
 				SelectChingchiValue = 1;
+				PlayerPrefs.SetInt ("Car", 1);
 				GoToLanguagePanel ();
 			} 
 			else if (Button_Which_Show_Car_OneByOne.CounterForCar == 1) 
@@ -52,6 +53,7 @@ public class SelectCar : MonoBehaviour {
 					
 					PlayerPrefs.SetInt ("Car2", 1);
 					SelectChingchiValue = 2;
+					PlayerPrefs.SetInt ("Car", 2);
 					
 					
 					GoToLanguagePanel ();
@@ -70,6 +72,7 @@ public class SelectCar : MonoBehaviour {
 					
 					PlayerPrefs.SetInt ("Car3", 1);
 					SelectChingchiValue = 3;
+					PlayerPrefs.SetInt ("Car", 3);
 					
 					GoToLanguagePanel ();
 					
@@ -85,6 +88,7 @@ public class SelectCar : MonoBehaviour {
 				if (PlayerPrefs.GetInt ("Car4") != 0) {
 					PlayerPrefs.SetInt ("Car4", 1);
 					SelectChingchiValue = 4;
+					PlayerPrefs.SetInt ("Car", 4);
 					print ("CAR4");
 					GoToLanguagePanel ();
 					

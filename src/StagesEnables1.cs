@@ -158,7 +158,7 @@ public class StagesEnables1 : MonoBehaviour {
 			Invoke("LoadLevel",0f);
 			ChaneOpacity(StagesObjects[6]);
 		}
-		if (Input.GetMouseButton (0) && StagesObjects [7].GetComponent<GUITexture>().HitTest(Input.mousePosition)&& StagesObjects [6].GetComponent<GUITexture>().texture!=LookTexture) 
+		if (Input.GetMouseButton (0) && StagesObjects [7].GetComponent<GUITexture>().HitTest(Input.mousePosition)&& StagesObjects [7].GetComponent<GUITexture>().texture!=LookTexture) 
 		{
 			
 			if (AdsManager.Instance != null) 
@@ -173,7 +173,7 @@ public class StagesEnables1 : MonoBehaviour {
 			Invoke("LoadLevel",0f);
 			ChaneOpacity(StagesObjects[7]);
 		}
-		if (Input.GetMouseButton (0) && StagesObjects [8].GetComponent<GUITexture>().HitTest(Input.mousePosition) && StagesObjects [7].GetComponent<GUITexture>().texture!=LookTexture) 
+		if (Input.GetMouseButton (0) && StagesObjects [8].GetComponent<GUITexture>().HitTest(Input.mousePosition) && StagesObjects [8].GetComponent<GUITexture>().texture!=LookTexture) 
 		{
 			
 			if (AdsManager.Instance != null) 
@@ -188,7 +188,7 @@ public class StagesEnables1 : MonoBehaviour {
 			Invoke("LoadLevel",0f);
 			ChaneOpacity(StagesObjects[8]);
 		}
-		if (Input.GetMouseButton (0) && StagesObjects [9].GetComponent<GUITexture>().HitTest(Input.mousePosition)&& StagesObjects [8].GetComponent<GUITexture>().texture!=LookTexture) 
+		if (Input.GetMouseButton (0) && StagesObjects [9].GetComponent<GUITexture>().HitTest(Input.mousePosition)&& StagesObjects [9].GetComponent<GUITexture>().texture!=LookTexture) 
 		{
 			
 			if (AdsManager.Instance != null) 
@@ -203,7 +203,7 @@ public class StagesEnables1 : MonoBehaviour {
 			Invoke("LoadLevel",0f);
 			ChaneOpacity(StagesObjects[9]);
 		}
-		if (Input.GetMouseButton (0) && StagesObjects [10].GetComponent<GUITexture>().HitTest(Input.mousePosition)&& StagesObjects [9].GetComponent<GUITexture>().texture!=LookTexture) 
+		if (Input.GetMouseButton (0) && StagesObjects [10].GetComponent<GUITexture>().HitTest(Input.mousePosition)&& StagesObjects [10].GetComponent<GUITexture>().texture!=LookTexture) 
 		{
 			
 			if (AdsManager.Instance != null) 
@@ -218,7 +218,7 @@ public class StagesEnables1 : MonoBehaviour {
 			Invoke("LoadLevel",0f);
 			ChaneOpacity(StagesObjects[10]);
 		}
-		if (Input.GetMouseButton (0) && StagesObjects [11].GetComponent<GUITexture>().HitTest(Input.mousePosition)&& StagesObjects [9].GetComponent<GUITexture>().texture!=LookTexture) 
+		if (Input.GetMouseButton (0) && StagesObjects [11].GetComponent<GUITexture>().HitTest(Input.mousePosition)&& StagesObjects [11].GetComponent<GUITexture>().texture!=LookTexture) 
 		{
 			
 			if (AdsManager.Instance != null) 
@@ -233,7 +233,7 @@ public class StagesEnables1 : MonoBehaviour {
 			Invoke("LoadLevel",0f);
 			ChaneOpacity(StagesObjects[11]);
 		}
-		if (Input.GetMouseButton (0) && StagesObjects [12].GetComponent<GUITexture>().HitTest(Input.mousePosition)&& StagesObjects [9].GetComponent<GUITexture>().texture!=LookTexture) 
+		if (Input.GetMouseButton (0) && StagesObjects [12].GetComponent<GUITexture>().HitTest(Input.mousePosition)&& StagesObjects [12].GetComponent<GUITexture>().texture!=LookTexture) 
 		{
 			
 			if (AdsManager.Instance != null) 
@@ -248,7 +248,7 @@ public class StagesEnables1 : MonoBehaviour {
 			Invoke("LoadLevel",0f);
 			ChaneOpacity(StagesObjects[12]);
 		}
-		if (Input.GetMouseButton (0) && StagesObjects [13].GetComponent<GUITexture>().HitTest(Input.mousePosition)&& StagesObjects [9].GetComponent<GUITexture>().texture!=LookTexture) 
+		if (Input.GetMouseButton (0) && StagesObjects [13].GetComponent<GUITexture>().HitTest(Input.mousePosition)&& StagesObjects [13].GetComponent<GUITexture>().texture!=LookTexture) 
 		{
 			
 			if (AdsManager.Instance != null) 
@@ -263,7 +263,7 @@ public class StagesEnables1 : MonoBehaviour {
 			Invoke("LoadLevel",0f);
 			ChaneOpacity(StagesObjects[13]);
 		}
-		if (Input.GetMouseButton (0) && StagesObjects [14].GetComponent<GUITexture>().HitTest(Input.mousePosition)&& StagesObjects [9].GetComponent<GUITexture>().texture!=LookTexture) 
+		if (Input.GetMouseButton (0) && StagesObjects [14].GetComponent<GUITexture>().HitTest(Input.mousePosition)&& StagesObjects [14].GetComponent<GUITexture>().texture!=LookTexture) 
 		{
 			
 			if (AdsManager.Instance != null) 
