@@ -250,6 +250,7 @@ namespace UnityEngine
 		{
 			Dictionary<Object, Object> map = new Dictionary<Object, Object>();
 			GameObject copy = CloneTree(original, null, map);
+			copy.name = original.name + "(Clone)";
 			foreach (KeyValuePair<Object, Object> pair in map.ToArray())
 				if (pair.Key is Component && !(pair.Key is Transform))
 					CopyFields(pair.Key, pair.Value, map);
