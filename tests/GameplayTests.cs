@@ -266,4 +266,314 @@ public class GameplayTests : Scene
 		Assert.True(stars.Star2_Obj.activeSelf);
 		Assert.False(stars.Star3_Obj.activeSelf);
 	}
+
+	[Fact]
+	public void PickingUpHoldsTheCarFillsTheBarThenGivesTheCarBack()
+	{
+		SoundEffectsHelper.RunVoice = true;
+		SelectLanguage.Urdu = true;
+		GameObject point = null, touchToFill = null;
+		FillRectangle bar = null;
+		Engine.Load("Chingchi_Loder", () =>
+		{
+			Common();
+			touchToFill = Go("TouchToFill");
+			bar = Go("Bar", touchToFill).AddComponent<FillRectangle>();
+			bar.Rectangle = bar.gameObject.AddComponent<Image>();
+			bar.Rectangle.fillAmount = 0;
+			bar.Speed = 25;
+			GameObject circle = Go("Circle", Go("CirclePanel", touchToFill));
+			FillingCircle limit = circle.AddComponent<FillingCircle>();
+			limit.CircleImage = circle.AddComponent<Image>();
+			limit.CircleImage.fillAmount = 0;
+			limit.Speed = 0.2f;
+			limit.Rectangle = bar.gameObject;
+			bar.Circle = circle;
+			touchToFill.SetActive(false);
+			RadiusTime time = Go("Circle", countdown).AddComponent<RadiusTime>();
+			time.CircleImage = time.gameObject.AddComponent<Image>();
+			time.CircleImage.fillAmount = 0;
+			point = Go("PickingPoint");
+			point.tag = "PickingPoint";
+			point.AddComponent<RickshawPicking>().TouchToFill = touchToFill;
+		});
+		Engine.Step();
+		Enter(point, body);
+		Enter(car, point);
+		Assert.True(PointsCollection.Brake);
+		Assert.False(ui.activeSelf);
+		Assert.True(frontCamera.activeSelf);
+		Engine.Run(0.32f);
+		Assert.Equal(RigidbodyConstraints.FreezePositionX | RigidbodyConstraints.FreezePositionZ, car.GetComponent<Rigidbody>().constraints);
+		Assert.True(touchToFill.activeSelf);
+
+		Tap(0);
+		Assert.Equal(0.5f, bar.Rectangle.fillAmount, 3);
+		Tap(0);
+		Assert.Equal(1, Count("PlayClipAtPoint Voice"));
+		Assert.False(touchToFill.activeSelf);
+		Assert.Equal(0, bar.Rectangle.fillAmount);
+		Assert.True(countdown.activeSelf);
+		Assert.True(RCCCarControllerV2.CarStop);
+		Engine.Run(1.1f);
+		Assert.False(countdown.activeSelf);
+		Engine.Run(5);
+		Assert.True(ui.activeSelf);
+		Assert.False(frontCamera.activeSelf);
+		Assert.Equal(RigidbodyConstraints.None, car.GetComponent<Rigidbody>().constraints);
+		Assert.False(PointsCollection.Brake || RCCCarControllerV2.CarStop);
+		Assert.Equal(1, GameObject.Find("Radio").GetComponent<AudioSource>().volume);
+	}
+
+	[Fact]
+	public void PassengersWalkOutAtTheDroppingPointAsManyAsItAsks()
+	{
+		GameObject point = null, outside = null, seated = null;
+		Engine.Load("Chingchi_Loder", () =>
+		{
+			Common();
+			PassengerInfo info = car.AddComponent<PassengerInfo>();
+			info.Passenger = new GameObject[4];
+			for (int i = 0; i < 4; i++)
+			{
+				info.Passenger[i] = Go("Passenger" + i);
+				info.Passenger[i].AddComponent<PathFollow>().speed = 10;
+			}
+			outside = Go("OutSidePoint");
+			seated = Go("SeatedPassenger");
+			for (int i = 0; i < 5; i++)
+			{
+				GameObject path = Go("Path" + i, outside);
+				path.transform.position = new Vector3(10 * i, 0, 0);
+				Go("Door", path);
+				Go("Away", path).transform.localPosition = new Vector3(0, 0, 5);
+				GameObject type = Go("Type" + i, seated);
+				for (int seat = 0; seat < 5; seat++)
+					Go("Seat" + seat, type);
+			}
+			info.OutSidePoint = outside;
+			info.SeatedPassenger = seated;
+			point = Go("DroppingPoint");
+			point.tag = "DroppingPoint";
+			point.AddComponent<HowMuchPassengerYouHaveToDrop>().NumberOfPassenter = 1;
+		});
+		Engine.Step();
+		PassengerInfo.SittingPoint[0] = 0;
+		PassengerInfo.PassengerType[0] = "Civilian";
+		PassengerInfo.SittingPoint[1] = 2;
+		PassengerInfo.PassengerType[1] = "Oldguy";
+		Enter(car, point);
+		Enter(point, body);
+		Assert.True(PointsCollection.Brake);
+		Assert.True(countdown.activeSelf);
+		Assert.False(point.GetComponent<BoxCollider>().enabled);
+		Engine.Run(0.72f);
+		Assert.Equal(RigidbodyConstraints.FreezePositionX | RigidbodyConstraints.FreezePositionZ, car.GetComponent<Rigidbody>().constraints);
+		Engine.Run(1.3f);
+		GameObject walker = GameObject.Find("Passenger1(Clone)");
+		Assert.Equal(outside.transform.GetChild(0).GetChild(0).position, walker.transform.position);
+		Assert.False(seated.transform.GetChild(0).GetChild(0).gameObject.activeSelf);
+		Assert.Null(GameObject.Find("Passenger2(Clone)"));
+		Assert.True(seated.transform.GetChild(2).GetChild(2).gameObject.activeSelf);
+		Assert.Equal(new[] { -1, 2 }, PassengerInfo.SittingPoint.Take(2));
+		Engine.Run(1);
+		Assert.Equal(new Vector3(0, 0, 5), walker.transform.position);
+		Engine.Run(3);
+		Assert.Equal(RigidbodyConstraints.None, car.GetComponent<Rigidbody>().constraints);
+		Assert.False(PointsCollection.Brake);
+		Assert.True(ui.activeSelf);
+	}
+
+	[Fact]
+	public void ReachingThePointUnlocksTheNextLevel()
+	{
+		GameObject point = null, marker = null;
+		PointsCollection points = null;
+		Action build = () =>
+		{
+			Common();
+			points = Go("Points").AddComponent<PointsCollection>();
+			points.LevelComplete = Go("LevelComplete");
+			points.LevelComplete.SetActive(false);
+			point = Go("Point", points.gameObject);
+			point.AddComponent<PointCollision>();
+			marker = Go("Marker", point);
+			points.Points = new[] { point };
+		};
+		PlayerPrefs.SetInt("WhichLevel", 2);
+		PlayerPrefs.SetInt("LevelSelected", 3);
+		Engine.Load("Chingchi_Loder", build);
+		Engine.Step();
+		Enter(point, Go("Stone"));
+		Assert.Equal(0, PointsCollection.Index);
+		Enter(point, body);
+		Assert.Equal(1, PointsCollection.Index);
+		Assert.True(ui == null);
+		Assert.False(marker.activeSelf);
+		Engine.Run(2.02f);
+		Assert.Equal(3, PlayerPrefs.GetInt("WhichLevel"));
+		Assert.True(points.LevelComplete.activeSelf);
+		Assert.False(point.activeSelf || countdown.activeSelf || GameObject.Find("Radio") != null);
+		Assert.True(PointsCollection.Brake);
+		Assert.Equal(RigidbodyConstraints.FreezeAll, car.GetComponent<Rigidbody>().constraints);
+
+		PlayerPrefs.SetInt("LevelSelected", 1);
+		Engine.Load("Chingchi_Loder", build);
+		Engine.Step();
+		Enter(point, body);
+		Engine.Run(2.02f);
+		Assert.Equal(3, PlayerPrefs.GetInt("WhichLevel"));
+	}
+
+	[Fact]
+	public void GameOverNamesItsReasonAndShowsOneAd()
+	{
+		FadeScript.OnlyOnce = true;
+		Heyzap.HZVideoAd.fetch();
+		Heyzap.HZInterstitialAd.fetch();
+		foreach (string[] c in new[] {
+			new[] { "FillImage", "Untagged", "No More Fuel in Jeep" },
+			new[] { "ChingchiToOnTheGround", "Untagged", "You Drop the Passenger" },
+			new[] { "Lake", "Water", "Chingchi is in the Water." },
+			new[] { "Chingchi", "Player", "Chingchi Crashed" },
+			new[] { "TouchToFill", "Untagged", "Passenger not sit in your Chingchi" },
+			new[] { "Timer", "Untagged", "You Drop the Package" },
+			new[] { "Ground", "Terrain", "" } })
+		{
+			GameObject faded = null;
+			Engine.Load("Chingchi_Loder", () =>
+			{
+				Common();
+				faded = Go(c[0]);
+				faded.tag = c[1];
+				Fade(faded).enabled = true;
+			});
+			Engine.Run(2.2f);
+			Assert.False(gameOver.activeSelf);
+			Engine.Run(0.3f);
+			Assert.True(gameOver.activeSelf);
+			Assert.False(faded.activeSelf);
+			Assert.Equal(c[2], Reason);
+			Assert.Equal(c[2] != "", reason.activeSelf && !map.activeSelf);
+		}
+		Assert.Equal(1, Count("HZVideoAd.Show"));
+		Assert.Equal(0, Count("HZInterstitialAd.Show"));
+	}
+
+	[Fact]
+	public void WaterTrafficAndTheSeaStartTheFade()
+	{
+		GameObject water = null, traffic = null;
+		Engine.Load("Chingchi_Loder", () =>
+		{
+			Common();
+			Fade(car).enabled = false;
+			car.AddComponent<PassengerInfo>();
+			Fade(body);
+			body.AddComponent<TrafficCollision>();
+			water = Go("Water");
+			water.tag = "Water";
+			Fade(water);
+			water.AddComponent<CollissionWithWater>();
+			traffic = Go("Bus");
+			traffic.tag = "Traffic";
+			traffic.AddComponent<PathFollow>();
+			traffic.AddComponent<BoxCollider>().isTrigger = true;
+		});
+		Engine.Step();
+		Enter(water, Go("Stone"));
+		Assert.False(water.GetComponent<FadeScript>().enabled);
+		Enter(water, body);
+		Assert.True(water.GetComponent<FadeScript>().enabled);
+		Assert.False(RCCCarControllerV2.RunSound);
+		Enter(car, water);
+		Assert.True(car.GetComponent<FadeScript>().enabled);
+		Enter(body, traffic);
+		Assert.True(body.GetComponent<FadeScript>().enabled);
+		Assert.False(traffic.GetComponent<PathFollow>().enabled);
+		Assert.NotNull(traffic.GetComponent<Rigidbody>());
+		Assert.False(traffic.GetComponent<BoxCollider>().isTrigger);
+	}
+
+	[Fact]
+	public void TippedRickshawDropsItsPassengersAsRagdolls()
+	{
+		GameObject checker = null, rider = null, limb = null, ground = null;
+		Engine.Load("Chingchi_Loder", () =>
+		{
+			Common();
+			checker = Go("CheckingChingchiOnTheGroundOrNot");
+			Fade(checker);
+			GameObject passengers = Go("Passengers");
+			checker.AddComponent<CheckingChingchiOnTheGroundOrNot>().Passenger = passengers;
+			rider = Go("Rider", Go("Seats", passengers));
+			limb = Go("Limb", rider);
+			limb.layer = 13;
+			limb.AddComponent<Rigidbody>();
+			limb.AddComponent<BoxCollider>();
+			rider.AddComponent<RagdollHandler>();
+			ground = Go("Road");
+			ground.layer = 12;
+		});
+		Assert.True(limb.GetComponent<Rigidbody>().isKinematic && limb.GetComponent<Collider>().isTrigger);
+		Engine.Step();
+		Enter(checker, ground, "OnTriggerExit");
+		Engine.Run(1);
+		Enter(checker, ground, "OnTriggerStay");
+		Engine.Run(1.5f);
+		Assert.True(rider.transform.parent != null);
+
+		Enter(checker, ground, "OnTriggerExit");
+		Engine.Run(2.04f);
+		Assert.False(limb.GetComponent<Rigidbody>().isKinematic || limb.GetComponent<Collider>().isTrigger);
+		Assert.Null(rider.transform.parent);
+		Engine.Run(4.5f);
+		Assert.True(gameOver.activeSelf);
+		Assert.Equal("You Drop the Passenger", Reason);
+		Assert.True(rider == null);
+	}
+
+	[Fact]
+	public void TrafficDrivesOnceSeenAndIsRemoved()
+	{
+		GameObject bus = null, mesh = null, car2 = null, trigger = null, destroyer = null, lorry = null;
+		Engine.Load("Chingchi_Loder", () =>
+		{
+			Common();
+			GameObject road = Go("Road");
+			Go("Stop", road).transform.position = new Vector3(0, 0, 10);
+			bus = Go("Bus");
+			PathFollow follow = bus.AddComponent<PathFollow>();
+			follow.enabled = false;
+			follow.speed = 5;
+			follow.currentPoint = 1;
+			follow.PathFolder = road.transform;
+			follow.path = road.transform.GetComponentsInChildren<Transform>();
+			mesh = Go("Mesh", Go("Model", bus));
+			mesh.AddComponent<EnablePathFollow>();
+			car2 = Go("Car");
+			trigger = Go("Trigger", Go("Model", car2));
+			trigger.AddComponent<DestroyTraffic>();
+			destroyer = Go("TrafficDestroyer");
+			destroyer.AddComponent<TrafficeDestroyer>();
+			lorry = Go("Lorry");
+			lorry.layer = 16;
+		});
+		Engine.Run(1);
+		Assert.Equal(0, bus.transform.position.z);
+		mesh.SendMessage("OnBecameVisible");
+		Engine.Run(1);
+		Assert.Equal(5, bus.transform.position.z, 3);
+		mesh.SendMessage("OnBecameInvisible");
+		Assert.True(bus == null);
+
+		Enter(trigger, Go("Stone"));
+		Assert.True(car2 != null);
+		Enter(trigger, body);
+		Assert.True(car2 == null);
+		Enter(destroyer, body);
+		Assert.True(body != null);
+		Enter(destroyer, lorry);
+		Assert.True(lorry == null);
+	}
 }
