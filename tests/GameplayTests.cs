@@ -576,4 +576,272 @@ public class GameplayTests : Scene
 		Enter(destroyer, lorry);
 		Assert.True(lorry == null);
 	}
+
+	[Fact]
+	public void SteeringModesSettingsPauseAndLights()
+	{
+		ButtonScript buttons = null;
+		GameObject car2 = null, light1 = null, light2 = null;
+		Sprite click = Asset<Sprite>("Click"), plain = Asset<Sprite>("Plain");
+		Engine.Load("Chingchi_Loder", () =>
+		{
+			car2 = Go("Car2");
+			car2.AddComponent<RCCCarControllerV2>();
+			Common();
+			buttons = Go("Buttons").AddComponent<ButtonScript>();
+			buttons.CanvasObj = Go("SettingCanvas");
+			Go("SettingPanel", buttons.CanvasObj).AddComponent<Animator>();
+			buttons.RCCCanvas = Go("RCCCanvas");
+			buttons.QuitCanvas = Go("QuitCanvas");
+			buttons.TruckControllerScript = new[] { car, car2 };
+			light1 = Go("Light1");
+			light2 = Go("Light2");
+			light2.SetActive(false);
+			buttons.TruckFrontLights = new[] { light1, light2 };
+			buttons.LightButton = Go("Light");
+			buttons.LightButton.AddComponent<Image>().sprite = plain;
+			buttons.ClickTexture = click;
+			buttons.DefaultTexture = plain;
+		});
+		Engine.Step();
+		Func<RCCCarControllerV2[]> cars = () => new[] { car, car2 }.Select(c => c.GetComponent<RCCCarControllerV2>()).ToArray();
+		buttons.SteeringControl();
+		Assert.All(cars(), c => Assert.True(c.steeringWheelControl && !c.useAccelerometerForSteer));
+		Assert.False(buttons.CanvasObj.activeSelf);
+		buttons.TiltControl();
+		Assert.All(cars(), c => Assert.True(!c.steeringWheelControl && c.useAccelerometerForSteer));
+
+		buttons.SettingButton();
+		Assert.True(buttons.CanvasObj.activeSelf && CanvasHandler.Setting_bool);
+		Assert.Contains("Animator.Play SeetingPanelAnimation", Engine.Log);
+		Assert.Equal(RigidbodyConstraints.FreezePosition, car.GetComponent<Rigidbody>().constraints);
+		Assert.False(GameObject.Find("Radio") != null);
+		Engine.Run(1.02f);
+		Assert.All(cars(), c => Assert.False(c.steeringWheelControl || c.useAccelerometerForSteer));
+		Engine.Run(1);
+		Assert.Equal(0, Time.timeScale);
+		buttons.ButtonControl();
+		Assert.Equal(1, Time.timeScale);
+		Assert.Equal(RigidbodyConstraints.None, car.GetComponent<Rigidbody>().constraints);
+		Assert.True(GameObject.Find("Radio") != null);
+
+		buttons.SettingButton();
+		Engine.Run(1.5f);
+		buttons.TiltControl();
+		Engine.Run(1);
+		Assert.Equal(1, Time.timeScale);
+
+		buttons.CanvasObj.SetActive(true);
+		CanvasHandler.Setting_bool = true;
+		buttons.TruckLight_On_Off();
+		Assert.Same(click, buttons.LightButton.GetComponent<Image>().sprite);
+		Assert.False(light1.activeSelf);
+		Assert.True(light2.activeSelf);
+		Assert.False(buttons.CanvasObj.transform.GetChild(0).gameObject.activeSelf || CanvasHandler.Setting_bool);
+		buttons.TruckLight_On_Off();
+		Assert.Same(plain, buttons.LightButton.GetComponent<Image>().sprite);
+
+		buttons.RCCCanvas.SetActive(false);
+		RCCCarControllerV2.RunSound = false;
+		buttons.No();
+		Assert.True(buttons.RCCCanvas.activeSelf && RCCCarControllerV2.RunSound);
+		Assert.False(buttons.QuitCanvas.activeSelf);
+		buttons.Quit();
+		Assert.Contains("Quit", Engine.Log);
+	}
+
+	[Fact]
+	public void SteeringToggleIsForcedOffUntilTapped()
+	{
+		GameObject[] cars = new GameObject[3];
+		GUITexture toggle = null;
+		Texture plain = Asset<Texture>("Plain");
+		Engine.Load("Chingchi_Loder", () =>
+		{
+			for (int i = 0; i < 3; i++)
+				cars[i] = Go("Car" + i);
+			foreach (GameObject c in cars)
+				c.AddComponent<RCCCarControllerV2>().steeringWheelControl = true;
+			toggle = Button(Go("Toggle"), 0);
+			toggle.texture = plain;
+			ChangeControl change = toggle.gameObject.AddComponent<ChangeControl>();
+			change.Car1 = cars[0];
+			change.Car2 = cars[1];
+			change.Car3 = cars[2];
+			change.ClickTexture = Asset<Texture>("Click");
+		});
+		Engine.Step();
+		Func<bool[]> wheels = () => cars.Select(c => c.GetComponent<RCCCarControllerV2>().steeringWheelControl).ToArray();
+		Assert.Equal(new[] { false, false, false }, wheels());
+		Tap(0);
+		Assert.Equal(new[] { true, true, true }, wheels());
+		Assert.Same(toggle.gameObject.GetComponent<ChangeControl>().ClickTexture, toggle.texture);
+		Assert.True(ChangeControl.ResumeButton);
+		Tap(0);
+		Assert.Equal(new[] { false, false, false }, wheels());
+		Assert.Same(plain, toggle.texture);
+		ChangeControl.ResumeButton = false;
+	}
+
+	[Fact]
+	public void PanelsFollowTheFlagsAndKeysAndTheUiWaitsForTheStartButton()
+	{
+		CanvasHandler panels = null;
+		GameObject hud = null, rcc = null, minimap = null, startPanel = null;
+		Engine.Load("Chingchi_Loder", () =>
+		{
+			Common();
+			panels = Go("Canvases").AddComponent<CanvasHandler>();
+			foreach (string name in new[] { "GameComplete", "GameOver", "Quit", "Setting" })
+			{
+				GameObject panel = Go(name);
+				panel.SetActive(false);
+				typeof(CanvasHandler).GetField(name).SetValue(panels, panel);
+			}
+			hud = Go("Hud");
+			panels.CanvasesWhichYouWantToDisable = new[] { hud };
+			rcc = Go("RCCCanvas");
+			Go("Gas", rcc).AddComponent<Image>();
+			Go("Handbrake", rcc).AddComponent<Image>();
+			minimap = Go("Minimap");
+			startPanel = Go("StartPanel");
+			GameObject start = Go("Start", startPanel);
+			Button(start, 0);
+			EnableAndDisableCanvas wait = start.AddComponent<EnableAndDisableCanvas>();
+			wait.CanvasObj = new[] { rcc, minimap };
+			wait.Trucks = new[] { car };
+		});
+		Time.timeScale = 0;
+		CanvasHandler.Setting_bool = true;
+		Engine.Step();
+		Assert.True(panels.Setting.activeSelf);
+		Assert.False(minimap.activeSelf);
+		Assert.True(rcc.activeSelf);
+		Assert.False(rcc.transform.GetChild(0).GetComponent<Image>().enabled);
+		Assert.True(car.GetComponent<Rigidbody>().isKinematic);
+
+		Engine.Mouse(new Vector3(10, 10, 0), true);
+		Engine.Step();
+		Engine.Mouse(new Vector3(10, 10, 0), false);
+		Assert.Equal(1, Time.timeScale);
+		Assert.True(minimap.activeSelf);
+		Assert.True(rcc.transform.GetChild(0).GetComponent<Image>().enabled);
+		Assert.False(rcc.transform.GetChild(1).GetComponent<Image>().enabled);
+		Assert.False(startPanel.activeSelf);
+		Assert.False(car.GetComponent<Rigidbody>().isKinematic);
+
+		Engine.Key(KeyCode.G, true);
+		Engine.Step();
+		Engine.Key(KeyCode.G, false);
+		Assert.True(panels.Quit.activeSelf && hud.activeSelf);
+		Engine.Key(KeyCode.C, true);
+		Engine.Step();
+		Assert.True(panels.GameComplete.activeSelf);
+		Assert.False(hud.activeSelf);
+		CanvasHandler.GameOver_bool = true;
+		Engine.Step();
+		Assert.True(panels.GameOver.activeSelf);
+	}
+
+	/// <summary>Chooses car 2 in car selection, as the player does, with the 1000 coins that unlock it.</summary>
+	static void ChooseCarTwo()
+	{
+		PlayerPrefs.SetInt("Coins", 1000);
+		Engine.Load("CarSelection", () =>
+		{
+			Go("Sounds").AddComponent<SoundEffectsHelper>();
+			GameObject choose = Go("Select");
+			Button(choose, 0);
+			SelectCar select = choose.AddComponent<SelectCar>();
+			select.LockText = Go("LockText");
+			select.LevelSelectCanvas = Go("Canvas");
+			select.LevelSelectCube = Go("Cube");
+			select.LanguageSelection = Go("Language");
+		});
+		Engine.Step();
+		Button_Which_Show_Car_OneByOne.CounterForCar = 1;
+		Tap(0);
+	}
+
+	[Fact]
+	public void CameraButtonsCycleTheChosenCarsViews()
+	{
+		ChooseCarTwo();
+		ButtonScript buttons = null;
+		CameraViewHandlingButton views = null;
+		GameObject[] cars = new GameObject[3];
+		Engine.Load("Chingchi_Loder", () =>
+		{
+			Common();
+			buttons = Go("Buttons").AddComponent<ButtonScript>();
+			buttons.RussianCamera = Enumerable.Range(0, 5).Select(i => Go("Russian" + i)).ToArray();
+			GameObject cameraButton = Go("CameraButton");
+			Button(cameraButton, 0);
+			views = cameraButton.AddComponent<CameraViewHandlingButton>();
+			views.Map = map;
+			foreach (string name in new[] { "RCC_Camera2", "SteeringBodyCamera2", "Engine_Camera2", "FullBodyCamera2", "SteeringCamera2" })
+				typeof(CameraViewHandlingButton).GetField(name).SetValue(views, Go(name));
+			for (int i = 0; i < 3; i++)
+				cars[i] = Go("Car" + (i + 1));
+			Car_Unlock unlock = Go("Cars").AddComponent<Car_Unlock>();
+			unlock.Car1 = cars[0];
+			unlock.Car2 = cars[1];
+			unlock.Car3 = cars[2];
+		});
+		Engine.Step();
+		Assert.Equal(new[] { false, true, false }, cars.Select(c => c.activeSelf));
+		for (int press = 1; press <= 5; press++)
+		{
+			buttons.Camera();
+			Assert.Equal(Enumerable.Range(0, 5).Select(i => i == press % 5), buttons.RussianCamera.Select(c => c.activeSelf));
+		}
+		Engine.Touch(new Vector2(10, 10));
+		Engine.Step();
+		Assert.True(views.SteeringBodyCamera2.activeSelf);
+		Assert.False(views.RCC_Camera2.activeSelf || views.Engine_Camera2.activeSelf || views.FullBodyCamera2.activeSelf || views.SteeringCamera2.activeSelf);
+		Engine.Touch(new Vector2(10, 10));
+		Engine.Step();
+		Assert.True(views.Engine_Camera2.activeSelf);
+		Assert.False(views.SteeringBodyCamera2.activeSelf);
+	}
+
+	[Fact]
+	public void NitroFillsShowsTheChosenCarsFlameThenDrains()
+	{
+		ChooseCarTwo();
+		NitroButton_Manager nitro = null;
+		MonoBehaviour blur = null;
+		Engine.Load("Chingchi_Loder", () =>
+		{
+			nitro = Go("Nitro").AddComponent<NitroButton_Manager>();
+			nitro.time = 1;
+			nitro.NitroFill = Go("Fill").AddComponent<Image>();
+			nitro.NitroObject_Car1 = Go("Flame1");
+			nitro.NitroObject_Car2 = Go("Flame2");
+			nitro.NitroObject_Car3 = Go("Flame3");
+			nitro.NitroSound = Go("NitroSound");
+			foreach (GameObject g in new[] { nitro.NitroObject_Car1, nitro.NitroObject_Car2, nitro.NitroObject_Car3, nitro.NitroSound })
+				g.SetActive(false);
+			nitro.CameraBlurEffect = Go("Camera");
+			nitro.CameraBlurEffect.AddComponent<LoadAdds>();
+			nitro.CameraBlurEffect.AddComponent<LoadingAdds>();
+			blur = nitro.CameraBlurEffect.AddComponent<StagesLockUnLockScript>();
+			blur.enabled = false;
+		});
+		Engine.Step();
+		Assert.Equal(0, nitro.NitroFill.fillAmount);
+		nitro.NitroButtonIsPressed();
+		Engine.Step();
+		Assert.True(nitro.NitroObject_Car2.activeSelf && nitro.NitroSound.activeSelf && blur.enabled);
+		Assert.False(nitro.NitroObject_Car1.activeSelf || nitro.NitroObject_Car3.activeSelf);
+		Engine.Run(1);
+		Assert.Equal(1, nitro.NitroFill.fillAmount);
+		Assert.False(nitro.NitroObject_Car2.activeSelf || nitro.NitroSound.activeSelf || blur.enabled || NitroButton_Manager.UseNitro);
+		Engine.Run(0.5f);
+		Assert.Equal(0.5f, nitro.NitroFill.fillAmount, 1);
+		Assert.False(NitroButton_Manager.RunNitro);
+		Engine.Run(0.6f);
+		Assert.Equal(0, nitro.NitroFill.fillAmount);
+		Assert.True(NitroButton_Manager.RunNitro);
+	}
 }

@@ -45,7 +45,7 @@ namespace UnityEngine
 			get
 			{
 				if (instance == null)
-					instance = sharedMaterial == null ? new Material() : Object.Instantiate(sharedMaterial);
+					instance = sharedMaterial == null ? new Material() : new Material(sharedMaterial);
 				return instance;
 			}
 			set { instance = value; }
@@ -62,6 +62,7 @@ namespace UnityEngine
 		internal Material() { }
 		public Material(Material source)
 		{
+			name = source.name;
 			color = source.color;
 			textures = new Dictionary<string, Texture>(source.textures);
 		}

@@ -62,6 +62,7 @@ namespace UnityEngine
 				return Instantiate(original, ((GameObject)(Object)original).transform.position, ((GameObject)(Object)original).transform.rotation) as T;
 			T copy = (T)original.MemberwiseClone();
 			copy.destroyed = false;
+			copy.name = original.name + "(Clone)";
 			return copy;
 		}
 	}
