@@ -844,4 +844,270 @@ public class GameplayTests : Scene
 		Assert.Equal(0, nitro.NitroFill.fillAmount);
 		Assert.True(NitroButton_Manager.RunNitro);
 	}
+
+	[Fact]
+	public void RadioPlaysWhenSilentAndSoundsAreGated()
+	{
+		SoundEffectsHelper.RunVoice = true;
+		RCCCarControllerV2.RunSound = true;
+		AudioSource radio = null;
+		SoundEffectsHelper sounds = null;
+		GameObject horn = null, target = null;
+		Engine.Load("Chingchi_Loder", () =>
+		{
+			radio = Go("Radio").AddComponent<AudioSource>();
+			radio.gameObject.AddComponent<Radio>().MusicClips = new[] { Asset<AudioClip>("Song1"), Asset<AudioClip>("Song2") };
+			sounds = Go("Sounds").AddComponent<SoundEffectsHelper>();
+			foreach (string name in new[] { "ButtonClick", "Coin", "Voice1", "Voice2" })
+				typeof(SoundEffectsHelper).GetField(name).SetValue(sounds, Asset<AudioClip>(name));
+			Go("Mute").AddComponent<OffSound>();
+			GameObject emitter = Go("Emitter");
+			Go("Horn").AddComponent<Horn>().RayCastObj = new[] { emitter };
+			target = Go("Rickshaw");
+			target.transform.position = new Vector3(0, 0, 10);
+			target.AddComponent<BoxCollider>();
+			target.AddComponent<PathFollow>();
+		});
+		Engine.Step();
+		Assert.True(radio.isPlaying);
+		Assert.StartsWith("Song", radio.clip.name);
+		radio.Stop();
+		Engine.Step();
+		Assert.True(radio.isPlaying);
+		Assert.False(RCCCarControllerV2.RunSound);
+
+		sounds.ButtonClickSoundEffect();
+		sounds.CoinEffect();
+		sounds.Voice1Effect();
+		Engine.Run(1);
+		sounds.Voice2Effect();
+		Engine.Run(0.82f);
+		sounds.Voice2Effect();
+		Assert.Equal(new[] { "PlayClipAtPoint ButtonClick", "PlayClipAtPoint Coin", "PlayClipAtPoint Voice1", "PlayClipAtPoint Voice2" },
+			Engine.Log.Where(l => l.StartsWith("PlayClipAtPoint")));
+
+		Engine.Key(KeyCode.Z, true);
+		Engine.Step();
+		Engine.Key(KeyCode.Z, false);
+		Engine.Step();
+		Assert.DoesNotContain("NO", Engine.Log);
+		target.SetActive(false);
+		Engine.Key(KeyCode.Z, true);
+		Engine.Step();
+		Assert.Contains("NO", Engine.Log);
+	}
+
+	[Fact]
+	public void WheelsRaiseSandAndTyresFollowTheWheel()
+	{
+		GameObject rearWheel = null, frontWheel = null, sand = null, emitterSand = null, sandBox = null, handle = null, tyre = null, rim = null, wheel = null;
+		KunaiRotation spinner = null;
+		Engine.Load("Chingchi_Loder", () =>
+		{
+			sand = Go("Sand");
+			sand.SetActive(false);
+			rearWheel = Go("Whl HD RL");
+			rearWheel.AddComponent<WheelCollisionParticle>().SandParticle = sand;
+			frontWheel = Go("Whl HD FR");
+			frontWheel.AddComponent<WheelCollisionParticle>().SandParticle = sand;
+			emitterSand = Go("EmitterSand");
+			raycastEmiiterForCheckingRoad emitter = Go("Emitter").AddComponent<raycastEmiiterForCheckingRoad>();
+			emitter.LM = 1 << 9;
+			emitter.SandParticle = emitter.SandParticle2 = emitterSand;
+			sandBox = Go("Desert");
+			sandBox.layer = 9;
+			sandBox.transform.position = new Vector3(0, 0, 20);
+			sandBox.AddComponent<BoxCollider>();
+			wheel = Go("Wheel");
+			wheel.transform.eulerAngles = new Vector3(40, 0, 0);
+			GameObject front = Go("Front");
+			front.transform.eulerAngles = new Vector3(0, 30, 0);
+			handle = Go("FrontHandle", front);
+			tyre = Go("Tyre", front);
+			rim = Go("Rim");
+			foreach (GameObject g in new[] { handle, tyre, rim })
+				g.AddComponent<TyreRotation>().Tyre = wheel;
+			spinner = Go("Kunai").AddComponent<KunaiRotation>();
+			spinner.ySpeed = 90;
+		});
+		handle.transform.localEulerAngles = new Vector3(10, 20, 30);
+		GameObject road = Go("Road");
+		Enter(frontWheel, sandBox, "OnTriggerStay");
+		Enter(rearWheel, road, "OnTriggerStay");
+		Assert.False(sand.activeSelf);
+		Enter(rearWheel, sandBox, "OnTriggerStay");
+		Assert.True(sand.activeSelf);
+		Enter(rearWheel, sandBox, "OnTriggerExit");
+		Assert.False(sand.activeSelf);
+
+		Engine.Run(1);
+		Assert.True(emitterSand.activeSelf);
+		Assert.Equal(new Vector3(0, 20, 0), handle.transform.localEulerAngles);
+		Assert.Equal(40, tyre.transform.localEulerAngles.x, 2);
+		Assert.Equal(0, tyre.transform.localEulerAngles.y, 2);
+		Assert.Equal(40, rim.transform.eulerAngles.x, 2);
+		Assert.Equal(90, spinner.transform.eulerAngles.y, 1);
+		sandBox.layer = 0;
+		Engine.Step();
+		Assert.False(emitterSand.activeSelf);
+	}
+
+	[Fact]
+	public void LightsJeepsAndRoadsTakeTheirLooks()
+	{
+		Material jeepPaint = Asset<Material>("Jeep");
+		GameObject red = null, yellow = null, jeep = null, road = null, surface = null, alpha = null;
+		Texture roadTexture = Asset<Texture>("Asphalt");
+		Engine.Load("Chingchi_Loder", () =>
+		{
+			red = Go("BackLight");
+			red.AddComponent<MeshRenderer>();
+			ChangingMeshBackLight_Color both = red.AddComponent<ChangingMeshBackLight_Color>();
+			both.Red = both.Yellow = true;
+			yellow = Go("Indicator");
+			yellow.AddComponent<MeshRenderer>();
+			yellow.AddComponent<ChangingMeshBackLight_Color>().Yellow = true;
+			jeep = Go("Paint", Go("Jeep4"));
+			jeep.AddComponent<ChangingShaderColor>().sha = jeepPaint;
+			road = Go("Road");
+			road.AddComponent<MeshRenderer>();
+			road.AddComponent<SettingTexture>().RoadTex = roadTexture;
+			foreach (int type in new[] { 0, 1 })
+			{
+				GameObject marker = Go("Marker" + type);
+				MarkerScript settings = marker.AddComponent<MarkerScript>();
+				settings.objectScript.materialType = type;
+				settings.objectScript.surfaceOpacity = 0.4f;
+				GameObject mesh = Go("Surface", marker);
+				mesh.AddComponent<MeshRenderer>();
+				mesh.AddComponent<SurfaceScript>();
+				if (type == 0)
+					surface = mesh;
+				else
+					alpha = mesh;
+			}
+		});
+		Engine.Step();
+		Assert.Equal(Color.red, red.GetComponent<MeshRenderer>().material.color);
+		Assert.Equal(Color.yellow, yellow.GetComponent<MeshRenderer>().material.color);
+		Assert.True(jeepPaint.color == new Color32(83, 83, 161, 1));
+		Assert.False(jeep.GetComponent<ChangingShaderColor>().enabled);
+		Assert.Same(roadTexture, road.GetComponent<Renderer>().material.GetTexture("_MainTex"));
+		Assert.Equal("surfaceMaterial(Clone)", surface.GetComponent<MeshRenderer>().sharedMaterial.name);
+		Assert.Equal("surfaceAlphaMaterial(Clone)", alpha.GetComponent<MeshRenderer>().sharedMaterial.name);
+		Assert.Equal(0.4f, alpha.GetComponent<MeshRenderer>().sharedMaterial.color.a);
+	}
+
+	[Fact]
+	public void SceneHelpersPlaceEffectsAnimateAndHide()
+	{
+		ParticleScript particles = null;
+		GameObject barrier = null, model = null, other = null, mapRoot = null;
+		Engine.Load("Chingchi_Loder", () =>
+		{
+			particles = Go("Particles").AddComponent<ParticleScript>();
+			particles.WaterDropEffect = Go("Splash");
+			particles.FireWorks = Go("FireWorks");
+			barrier = Go("Barrier");
+			barrier.AddComponent<Animator>().enabled = false;
+			Go("Gate").AddComponent<RunBarrierAnimation>().BarrierAnimation = barrier;
+			model = Go("Model");
+			model.AddComponent<MeshRenderer>();
+			model.AddComponent<ModelBecomeVisible>();
+			other = Go("Other");
+			Go("Hider").AddComponent<GameObjectAcitve>().DisableGameObj = other;
+			mapRoot = Go("Map");
+			Go("Road", mapRoot).SetActive(false);
+			mapRoot.AddComponent<EnableMap>();
+		});
+		Assert.True(mapRoot.transform.GetChild(0).gameObject.activeSelf);
+		ParticleScript.Instance.WaterDropEffectMethod(new Vector3(1, 1, 1));
+		particles.FireWorksMethod(new Vector3(0, 5, 0));
+		Assert.Equal(new Vector3(1, 3, 1), GameObject.Find("Splash(Clone)").transform.position);
+		Assert.Equal(new Vector3(0, 7, 0), GameObject.Find("FireWorks(Clone)").transform.position);
+
+		GameObject gate = GameObject.Find("Gate");
+		Enter(gate, Go("Stone"));
+		Assert.False(barrier.GetComponent<Animator>().enabled);
+		GameObject player = Go("Player");
+		player.tag = "Player";
+		Enter(gate, player);
+		Assert.True(barrier.GetComponent<Animator>().enabled);
+
+		Engine.Step();
+		Assert.Equal("Lost!", Engine.Log.Last());
+		model.GetComponent<Renderer>().isVisible = true;
+		Engine.Step();
+		Assert.Contains("Found!", Engine.Log);
+		Assert.False(other.activeSelf);
+	}
+
+	[Fact]
+	public void SharingWritesAScreenshotAndStartsTheShareIntent()
+	{
+		MultipleSharing share = null;
+		GameObject button = null;
+		Engine.Load("LevelComplete", () =>
+		{
+			share = Go("Share").AddComponent<MultipleSharing>();
+			share.buttonShare = share.gameObject.AddComponent<Image>();
+			button = Go("Next");
+			button.AddComponent<Image>();
+			Go("Label", button).AddComponent<Text>();
+			share.Buttons = new[] { button };
+			share.mensaje = "Play with me";
+		});
+		string[] before = System.IO.Directory.GetFiles(Application.persistentDataPath, "*.png");
+		share.ButtonShare();
+		Assert.Equal(0, button.GetComponent<Image>().color.a);
+		Assert.False(button.transform.GetChild(0).GetComponent<Text>().enabled || share.buttonShare.enabled);
+		Engine.Step();
+		string[] written = System.IO.Directory.GetFiles(Application.persistentDataPath, "*.png").Except(before).ToArray();
+		Assert.Single(written);
+		byte[] png = System.IO.File.ReadAllBytes(written[0]);
+		System.IO.File.Delete(written[0]);
+		Assert.Equal(new byte[] { 137, 80, 78, 71 }, png.Take(4));
+		Assert.Contains("Android android.content.Intent.setAction", Engine.Log);
+		Assert.Contains("Android com.unity3d.player.UnityPlayer.currentActivity.startActivity", Engine.Log);
+		Assert.Equal(1, button.GetComponent<Image>().color.a);
+		Assert.True(button.transform.GetChild(0).GetComponent<Text>().enabled && share.buttonShare.enabled);
+	}
+
+	[Fact]
+	public void PathValuesKeepTheirClampingRules()
+	{
+		Assert.Equal(new[] { 0.5f, 1 }, Ends(FluffyUnderware.Curvy.CurvyRange.Relative(0.5f, 1.4f)));
+		Assert.Equal(new[] { 1f, 1 }, Ends(FluffyUnderware.Curvy.CurvyRange.NonLinear(1.2f, 1.5f)));
+		Assert.Equal(new[] { 0f, 0.3f }, Ends(FluffyUnderware.Curvy.CurvyRange.Relative(-0.2f, 0.3f)));
+		FluffyUnderware.Curvy.CurvyRange absolute = new FluffyUnderware.Curvy.CurvyRange(FluffyUnderware.Curvy.CurvyRange.RangeMode.Absolute, 12, 15);
+		Assert.Equal(new[] { 12f, 15 }, Ends(absolute));
+		absolute.Validate(10);
+		Assert.Equal(new[] { 12f, 12 }, Ends(absolute));
+		Assert.True(FluffyUnderware.Curvy.CurvyRange.Relative(0.2f, 0.6f).Equals((object)new FluffyUnderware.Curvy.CurvyRange(FluffyUnderware.Curvy.CurvyRange.RangeMode.Relative, 0.2f, 0.6f) { MaxDistance = 9 }));
+		Assert.False(FluffyUnderware.Curvy.CurvyRange.Relative(0.2f, 0.6f).Equals(FluffyUnderware.Curvy.CurvyRange.NonLinear(0.2f, 0.6f)));
+		Assert.False(new FluffyUnderware.Curvy.CurvyRange().Equals((object)"range"));
+
+		FluffyUnderware.Curvy.CurvyVectorRelative relative = new FluffyUnderware.Curvy.CurvyVectorRelative(1.3f, 5);
+		Assert.Equal(1, relative.Position);
+		Assert.Equal(1, relative.Direction);
+		relative.Direction = 0;
+		relative.Position = -0.2f;
+		Assert.Equal(new[] { -1f, 0 }, new[] { (float)relative.Direction, relative.Position });
+
+		FluffyUnderware.Curvy.CurvyVector vector = new FluffyUnderware.Curvy.CurvyVector(25, 1, 50);
+		Assert.Equal(25, vector.Position);
+		FluffyUnderware.Curvy.CurvyVector copy = new FluffyUnderware.Curvy.CurvyVector(vector);
+		copy.Absolute(10);
+		Assert.Equal(10, copy.Position);
+		copy.Position = 4;
+		copy.Relative();
+		Assert.Equal(1, copy.Position);
+		vector.Validate(0);
+		Assert.Equal(0, vector.Position);
+	}
+
+	static float[] Ends(FluffyUnderware.Curvy.CurvyRange range)
+	{
+		return new[] { range.From, range.To };
+	}
 }
