@@ -94,12 +94,7 @@ public class GameplayTests : Scene
 				packages[i].SetActive(false);
 			}
 			Go("Packages").AddComponent<Packages>().PackagesObj = packages;
-			for (int i = 0; i < 3; i++)
-				cars[i] = Go("Car" + (i + 1));
-			Car_Unlock unlock = Go("Cars").AddComponent<Car_Unlock>();
-			unlock.Car1 = cars[0];
-			unlock.Car2 = cars[1];
-			unlock.Car3 = cars[2];
+			ShownCar(cars);
 			mission = Go("Mission").AddComponent<GUIText>();
 			mission.gameObject.AddComponent<TypeWriterEffectScript>();
 		});
@@ -118,6 +113,17 @@ public class GameplayTests : Scene
 		Assert.Equal("Our mission", mission.text);
 		Engine.Run(1);
 		Assert.Equal("Our mission in this", mission.text);
+	}
+
+	/// <summary>Three cars and the Car_Unlock that shows the chosen one.</summary>
+	static void ShownCar(GameObject[] cars)
+	{
+		for (int i = 0; i < 3; i++)
+			cars[i] = Go("Car" + (i + 1));
+		Car_Unlock unlock = Go("Cars").AddComponent<Car_Unlock>();
+		unlock.Car1 = cars[0];
+		unlock.Car2 = cars[1];
+		unlock.Car3 = cars[2];
 	}
 
 	[Fact]
@@ -781,12 +787,7 @@ public class GameplayTests : Scene
 			views.Map = map;
 			foreach (string name in new[] { "RCC_Camera2", "SteeringBodyCamera2", "Engine_Camera2", "FullBodyCamera2", "SteeringCamera2" })
 				typeof(CameraViewHandlingButton).GetField(name).SetValue(views, Go(name));
-			for (int i = 0; i < 3; i++)
-				cars[i] = Go("Car" + (i + 1));
-			Car_Unlock unlock = Go("Cars").AddComponent<Car_Unlock>();
-			unlock.Car1 = cars[0];
-			unlock.Car2 = cars[1];
-			unlock.Car3 = cars[2];
+			ShownCar(cars);
 		});
 		Engine.Step();
 		Assert.Equal(new[] { false, true, false }, cars.Select(c => c.activeSelf));
@@ -852,7 +853,7 @@ public class GameplayTests : Scene
 		RCCCarControllerV2.RunSound = true;
 		AudioSource radio = null;
 		SoundEffectsHelper sounds = null;
-		GameObject horn = null, target = null;
+		GameObject target = null;
 		Engine.Load("Chingchi_Loder", () =>
 		{
 			radio = Go("Radio").AddComponent<AudioSource>();

@@ -27,7 +27,6 @@ namespace UnityEngine
 		public static implicit operator bool(Object o) { return o != null; }
 		public override bool Equals(object other) { return other is Object o ? this == o : other == null && this == null; }
 		public override int GetHashCode() { return base.GetHashCode(); }
-		public override string ToString() { return name; }
 
 		/// <summary>Removes a GameObject with its children and components, or one component.</summary>
 		public static void Destroy(Object obj)
@@ -75,7 +74,6 @@ namespace UnityEngine
 		public int layer;
 		readonly Transform ownTransform;
 
-		public GameObject() : this("New Game Object") { }
 		public GameObject(string name)
 		{
 			this.name = name;
