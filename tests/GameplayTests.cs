@@ -273,17 +273,19 @@ public class GameplayTests : Scene
 		Assert.False(stars.Star3_Obj.activeSelf);
 	}
 
-	[Fact]
-	public void PickingUpHoldsTheCarFillsTheBarThenGivesTheCarBack()
+	GameObject pickingPoint, touchToFill;
+	FillRectangle bar;
+
+	/// <summary>A picking point, and the tap-to-fill panel with its bar and its time-limit circle.</summary>
+	void PickUpScene()
 	{
 		SoundEffectsHelper.RunVoice = true;
 		SelectLanguage.Urdu = true;
-		GameObject point = null, touchToFill = null;
-		FillRectangle bar = null;
 		Engine.Load("Chingchi_Loder", () =>
 		{
 			Common();
 			touchToFill = Go("TouchToFill");
+			Fade(touchToFill);
 			bar = Go("Bar", touchToFill).AddComponent<FillRectangle>();
 			bar.Rectangle = bar.gameObject.AddComponent<Image>();
 			bar.Rectangle.fillAmount = 0;
@@ -299,13 +301,19 @@ public class GameplayTests : Scene
 			RadiusTime time = Go("Circle", countdown).AddComponent<RadiusTime>();
 			time.CircleImage = time.gameObject.AddComponent<Image>();
 			time.CircleImage.fillAmount = 0;
-			point = Go("PickingPoint");
-			point.tag = "PickingPoint";
-			point.AddComponent<RickshawPicking>().TouchToFill = touchToFill;
+			pickingPoint = Go("PickingPoint");
+			pickingPoint.tag = "PickingPoint";
+			pickingPoint.AddComponent<RickshawPicking>().TouchToFill = touchToFill;
 		});
 		Engine.Step();
-		Enter(point, body);
-		Enter(car, point);
+		Enter(pickingPoint, body);
+		Enter(car, pickingPoint);
+	}
+
+	[Fact]
+	public void PickingUpHoldsTheCarFillsTheBarThenGivesTheCarBack()
+	{
+		PickUpScene();
 		Assert.True(PointsCollection.Brake);
 		Assert.False(ui.activeSelf);
 		Assert.True(frontCamera.activeSelf);
@@ -329,6 +337,21 @@ public class GameplayTests : Scene
 		Assert.Equal(RigidbodyConstraints.None, car.GetComponent<Rigidbody>().constraints);
 		Assert.False(PointsCollection.Brake || RCCCarControllerV2.CarStop);
 		Assert.Equal(1, GameObject.Find("Radio").GetComponent<AudioSource>().volume);
+	}
+
+	[Fact]
+	public void IdlingAtThePickUpRunsOutTheCircleAndEndsTheGame()
+	{
+		PickUpScene();
+		Engine.Run(2);
+		Assert.Equal(0.1f, GameObject.Find("Radio").GetComponent<AudioSource>().volume);
+		Engine.Run(3.4f);
+		Assert.True(ui.activeSelf);
+		Assert.False(PointsCollection.Brake);
+		Assert.False(GameObject.Find("CirclePanel") != null);
+		Assert.True(touchToFill.GetComponent<FadeScript>().enabled);
+		Engine.Run(2.5f);
+		Assert.Equal("Passenger not sit in your Chingchi", Reason);
 	}
 
 	[Fact]
