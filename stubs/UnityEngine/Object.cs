@@ -28,37 +28,22 @@ namespace UnityEngine
 		public override bool Equals(object other) { return other is Object o ? this == o : other == null && this == null; }
 		public override int GetHashCode() { return base.GetHashCode(); }
 
-		/// <summary>Removes a GameObject with its children and components, or one component.</summary>
+		/// <summary>Removes a GameObject with its children and components.</summary>
 		public static void Destroy(Object obj)
 		{
-			if (obj == null)
-				return;
-			GameObject go = obj as GameObject;
-			Component c = obj as Component;
-			if (go != null)
-				Engine.DestroyObject(go);
-			else if (c != null && !(c is Transform))
-			{
-				c.gameObject.components.Remove(c);
-				c.destroyed = true;
-			}
-			else if (c == null)
-				obj.destroyed = true;
+			if (obj != null)
+				Engine.DestroyObject((GameObject)obj);
 		}
 
+		/// <summary>Copies a GameObject with its children and components, and wakes the copy.</summary>
 		public static Object Instantiate(Object original, Vector3 position, Quaternion rotation)
 		{
-			GameObject go = original as GameObject ?? ((Component)original).gameObject;
-			GameObject copy = Engine.CloneObject(go, position, rotation);
-			if (original is GameObject)
-				return copy;
-			return copy.components[go.components.IndexOf((Component)original)];
+			return Engine.CloneObject((GameObject)original, position, rotation);
 		}
 
+		/// <summary>Copies an asset such as a Material.</summary>
 		public static T Instantiate<T>(T original) where T : Object
 		{
-			if (original is GameObject)
-				return Instantiate(original, ((GameObject)(Object)original).transform.position, ((GameObject)(Object)original).transform.rotation) as T;
 			T copy = (T)original.MemberwiseClone();
 			copy.destroyed = false;
 			copy.name = original.name + "(Clone)";
@@ -153,7 +138,7 @@ namespace UnityEngine
 
 		public GameObject gameObject { get { return owner; } internal set { owner = value; } }
 		public Transform transform { get { return owner.transform; } }
-		public string tag { get { return owner.tag; } set { owner.tag = value; } }
+		public string tag { get { return owner.tag; } }
 		public override string name { get { return owner.name; } set { owner.name = value; } }
 
 		public T GetComponent<T>() { return owner.GetComponent<T>(); }
