@@ -168,7 +168,9 @@ public class GameplayTests : Scene
 			Fade(fill);
 			fuel = fill.AddComponent<FuelBarScript>();
 			fuel.FuelBar = fill.AddComponent<Image>();
-			gas = Go("Gas", ui).AddComponent<RCCUIController>();
+			GameObject pedals = Go("RCCCanvas", ui);
+			gas = Go("Gas", pedals).AddComponent<RCCUIController>();
+			Go("Brake", pedals).AddComponent<RCCUIController>();
 		});
 		Engine.Run(1);
 		Assert.Equal(1, fuel.FuelBar.fillAmount);
@@ -327,6 +329,7 @@ public class GameplayTests : Scene
 		Assert.Equal(1, Count("PlayClipAtPoint Voice"));
 		Assert.False(touchToFill.activeSelf);
 		Assert.Equal(0, bar.Rectangle.fillAmount);
+		Assert.Equal(0, bar.Circle.GetComponent<Image>().fillAmount);
 		Assert.True(countdown.activeSelf);
 		Assert.True(RCCCarControllerV2.CarStop);
 		Engine.Run(1.1f);

@@ -22,7 +22,7 @@ public class RCCCarControllerV2 : MonoBehaviour
 
 /// <summary>
 /// A touch button on the car's canvas. Pointer down and up set pressing, input follows it, and
-/// GasOrReversing is true while the button named "Gas" or "Brake" is held.
+/// pressing or releasing the button named "Gas" or "Brake" sets or clears GasOrReversing.
 /// </summary>
 public class RCCUIController : MonoBehaviour, IPointerDownHandler, IPointerUpHandler
 {
@@ -32,20 +32,24 @@ public class RCCUIController : MonoBehaviour, IPointerDownHandler, IPointerUpHan
 
 	public void OnPointerDown(PointerEventData eventData)
 	{
-		pressing = true;
-		Update();
+		Press(true);
 	}
 
 	public void OnPointerUp(PointerEventData eventData)
 	{
-		pressing = false;
+		Press(false);
+	}
+
+	void Press(bool down)
+	{
+		pressing = down;
 		Update();
+		if (gameObject.name == "Gas" || gameObject.name == "Brake")
+			GasOrReversing = down;
 	}
 
 	void Update()
 	{
 		input = pressing ? 1 : 0;
-		if (gameObject.name == "Gas" || gameObject.name == "Brake")
-			GasOrReversing = pressing;
 	}
 }

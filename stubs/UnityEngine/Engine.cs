@@ -101,16 +101,19 @@ namespace UnityEngine
 			newTouches.Clear();
 
 			foreach (MonoBehaviour mb in Running(false))
-			{
-				mb.started = true;
-				Call(mb, "Start", null);
-			}
+				if (mb.enabled && mb.gameObject.activeInHierarchy)
+				{
+					mb.started = true;
+					Call(mb, "Start", null);
+				}
 			foreach (MonoBehaviour mb in Running(true))
-				Call(mb, "Update", null);
+				if (mb.enabled && mb.gameObject.activeInHierarchy)
+					Call(mb, "Update", null);
 			ResumeRoutines(false);
 			RunTimers();
 			foreach (MonoBehaviour mb in Running(true))
-				Call(mb, "OnGUI", null);
+				if (mb.enabled && mb.gameObject.activeInHierarchy)
+					Call(mb, "OnGUI", null);
 			ResumeRoutines(true);
 
 			inFrame = false;
