@@ -30,37 +30,37 @@ public class AdButton : MonoBehaviour {
 	
 	// Update is called once per frame
 	void Update () {
-        // GetMouseButton stays true on every frame the button is held. So OpenURL is called again
-        // on each of those frames while the pointer stays over the texture.
-        if (ChinchiAd && (Input.GetMouseButton(0)) && GetComponent<GUITexture>().HitTest(Input.mousePosition))
+        // GetMouseButtonDown is true only on the frame of the press, so a held press opens the
+        // page once.
+        if (ChinchiAd && (Input.GetMouseButtonDown(0)) && GetComponent<GUITexture>().HitTest(Input.mousePosition))
         {
 
             Application.OpenURL("https://play.google.com/store/apps/details?id=com.examplegames.tuk.chingchi.auto.rickshaw.apps&hl=en");
         }
-        if (ChinchiLoderAd && (Input.GetMouseButton(0)) && GetComponent<GUITexture>().HitTest(Input.mousePosition))
+        if (ChinchiLoderAd && (Input.GetMouseButtonDown(0)) && GetComponent<GUITexture>().HitTest(Input.mousePosition))
         {
 
             Application.OpenURL("https://play.google.com/store/apps/details?id=com.examplegames.drive.offroad.chingchi.loader.apps");
         }
 
-        if (PakistaniTruckAd && (Input.GetMouseButton(0)) && GetComponent<GUITexture>().HitTest(Input.mousePosition))
+        if (PakistaniTruckAd && (Input.GetMouseButtonDown(0)) && GetComponent<GUITexture>().HitTest(Input.mousePosition))
         {
 
             Application.OpenURL("https://play.google.com/store/apps/details?id=com.examplegames.real.pk.truck.drive.apps");
         }
-        if (Chingchi2Ad && (Input.GetMouseButton(0)) && GetComponent<GUITexture>().HitTest(Input.mousePosition))
+        if (Chingchi2Ad && (Input.GetMouseButtonDown(0)) && GetComponent<GUITexture>().HitTest(Input.mousePosition))
         {
 
             Application.OpenURL("https://play.google.com/store/apps/details?id=com.examplegames.real.auto.chingchi.rickshaw.drive.apps");
         }
        
-        if (DesertTruckAd && (Input.GetMouseButton(0)) && GetComponent<GUITexture>().HitTest(Input.mousePosition))
+        if (DesertTruckAd && (Input.GetMouseButtonDown(0)) && GetComponent<GUITexture>().HitTest(Input.mousePosition))
         {
 
             Application.OpenURL("https://play.google.com/store/apps/details?id=com.examplegames.extreme.desert.truck.cargo.apps");
         }
 
-        if (StuntCarAd && (Input.GetMouseButton(0)) && GetComponent<GUITexture>().HitTest(Input.mousePosition))
+        if (StuntCarAd && (Input.GetMouseButtonDown(0)) && GetComponent<GUITexture>().HitTest(Input.mousePosition))
         {
 
             Application.OpenURL("https://play.google.com/store/apps/details?id=com.examplegames.extreme.stunts.cars.sim.free.apps");

@@ -119,6 +119,7 @@ public class ButtonScript : MonoBehaviour
 
 	public void LevelSelection()
 	{
+		Time.timeScale = 1;
 		SoundEffectsHelper.Instance.ButtonClickSoundEffect ();
 		Application.LoadLevelAsync ("LevelSelection");
 		CanvasObj.SetActive(false);
@@ -144,11 +145,12 @@ public class ButtonScript : MonoBehaviour
 		PausePanel.SetActive (false);
 	}
 	/// <summary>
-	/// Mutes the vehicle and shows PausePanel. Resume hides the panel, restores sound and sets
-	/// timeScale to 1.
+	/// Stops time, mutes the vehicle and shows PausePanel. Resume hides the panel, restores sound
+	/// and sets timeScale to 1.
 	/// </summary>
 	public void Pause()
 	{
+		Time.timeScale = 0;
 		SoundEffectsHelper.Instance.ButtonClickSoundEffect ();
 		RCCCarControllerV2.RunSound = false;
 		PausePanel.SetActive (true);
@@ -158,9 +160,12 @@ public class ButtonScript : MonoBehaviour
 	/// Wheel mode: the accelerometer is off and the steering wheel is on for every truck. Setting
 	/// ControlButtonIsPressed before the timed PauseForSetting runs keeps time from stopping.
 	/// Clearing Setting_bool stops CanvasHandler from showing the settings panel again each frame.
+	/// It unfreezes the loader and restores Radio the same way TiltControl does.
 	/// </summary>
 	public void SteeringControl()
 	{
+		RCCCarControllerV2.ChingchiLoader.GetComponent<Rigidbody>().constraints = RigidbodyConstraints.None;
+		Radio.Instance.gameObject.SetActive (true);
 		Time.timeScale = 1;
 		ControlButtonIsPressed = true;
 		Time.timeScale = 1;
@@ -227,12 +232,14 @@ public class ButtonScript : MonoBehaviour
 	}
 
 	/// <summary>
-	/// Runs one second after SettingButton through Invoke. It clears both steering flags on every
-	/// truck, the same state ButtonControl sets.
+	/// Runs one second after SettingButton through Invoke. Unless a steering button was pressed
+	/// since, it clears both steering flags on every truck, the same state ButtonControl sets.
 	/// </summary>
 	void DisableRCCControlButton()
 	{
 	
+		if (ControlButtonIsPressed)
+			return;
 		for (int i = 0; i < TruckControllerScript.Length; i++) {
 			TruckControllerScript[i].GetComponent<RCCCarControllerV2>().useAccelerometerForSteer = false;
 			TruckControllerScript[i].GetComponent<RCCCarControllerV2>().steeringWheelControl = false;

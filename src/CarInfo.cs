@@ -22,6 +22,10 @@ public class CarInfo : MonoBehaviour
 	// Update is called once per frame
 	void Update () 
 	{
+		// The direction flags hold for one frame, so a bar that must move the other way follows
+		// once the others have reached their values.
+		Up = false;
+		Down = false;
 
 		if (Button_Which_Show_Car_OneByOne.CounterForCar == 0) 
 		{

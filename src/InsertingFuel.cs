@@ -38,6 +38,8 @@ public class InsertingFuel : MonoBehaviour {
 		}
 	}
 	void StartInsertingFuel(){
+		if (!FuelBarScript.FillFuel)
+			return;
 		Disabling ();
 		FuelBarObj.GetComponent<FuelBarScript> ().FuelBar.fillAmount += 0.1f * Time.deltaTime;
 		if (FuelBarObj.GetComponent<FuelBarScript> ().FuelBar.fillAmount >= 1) {

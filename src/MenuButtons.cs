@@ -74,7 +74,10 @@ public class MenuButtons : MonoBehaviour
             }
             else
             {
-                this.gameObject.GetComponent<GUITexture>().texture = ClickTexture;
+                if (MusicOnOffButton || MenuMusicOnOffButton)
+                {
+                    this.gameObject.GetComponent<GUITexture>().texture = ClickTexture;
+                }
                 MusicObj.GetComponent<AudioSource>().Stop();
             }
 
@@ -150,7 +153,7 @@ public class MenuButtons : MonoBehaviour
             Application.LoadLevel(PlayerPrefs.GetString("RestartLevelName"));
         }
         if (SteeringAndButtonButton &&
-            Input.GetMouseButton(0) &&
+            Input.GetMouseButtonDown(0) &&
             GetComponent<GUITexture>().HitTest(Input.mousePosition))
         {
             if (this.gameObject.GetComponent<GUITexture>().texture == DefaultTexture)
@@ -163,7 +166,7 @@ public class MenuButtons : MonoBehaviour
             }
         }
         if (GameLinkButton &&
-            Input.GetMouseButton(0) &&
+            Input.GetMouseButtonDown(0) &&
             GetComponent<GUITexture>().HitTest(Input.mousePosition))
         {
             if (this.gameObject.name == "Tank Assassin")
@@ -224,7 +227,7 @@ public class MenuButtons : MonoBehaviour
         }
 
         if (RateUsButton &&
-            Input.GetMouseButton(0) &&
+            Input.GetMouseButtonDown(0) &&
             GetComponent<GUITexture>().HitTest(Input.mousePosition))
         {
             ChaneOpacity(this.gameObject.GetComponent<GUITexture>());
@@ -232,7 +235,7 @@ public class MenuButtons : MonoBehaviour
         }
 
         if (GoatGame_AD &&
-            Input.GetMouseButton(0) &&
+            Input.GetMouseButtonDown(0) &&
             GetComponent<GUITexture>().HitTest(Input.mousePosition))
         {
             ChaneOpacity(this.gameObject.GetComponent<GUITexture>());
@@ -240,16 +243,16 @@ public class MenuButtons : MonoBehaviour
         }
 
         if (DogGame_AD &&
-            Input.GetMouseButton(0) &&
+            Input.GetMouseButtonDown(0) &&
             GetComponent<GUITexture>().HitTest(Input.mousePosition))
         {
             ChaneOpacity(this.gameObject.GetComponent<GUITexture>());
             Application.OpenURL("https://play.google.com/store/apps/details?id=com.example.policedogchase");
         }
 
-        if ((ResumeButton &&
-            Input.GetMouseButtonDown(0) &&
-            GetComponent<GUITexture>().HitTest(Input.mousePosition)) || ChangeControl.ResumeButton)
+        if (ResumeButton &&
+            ((Input.GetMouseButtonDown(0) &&
+            GetComponent<GUITexture>().HitTest(Input.mousePosition)) || ChangeControl.ResumeButton))
         {
             SoundEffectsHelper.Instance.ButtonClickSoundEffect();
             RCCCarControllerV2.RunSound = true;

@@ -11,7 +11,7 @@ public class Pakistani_truck_add : MonoBehaviour
     void Update()
     {
 
-        if (Input.GetMouseButton(0) && GetComponent<GUITexture>().HitTest(Input.mousePosition))
+        if (Input.GetMouseButtonDown(0) && GetComponent<GUITexture>().HitTest(Input.mousePosition))
         {
             print("WTF");
             Application.OpenURL("https://play.google.com/store/apps/details?id=com.example.truckdrive&hl=en");

@@ -2,7 +2,8 @@
  * Plays one-shot click, coin and voice clips at this object's position, reached through the static
  * Instance, which is the last helper to run Awake. The voice methods share the static RunVoice
  * gate. A voice that starts closes the gate until its delay ends and RunVoicFunction reopens it.
- * Click and coin sounds are never gated.
+ * Awake opens it too, since a scene load cancels a pending reopen. Click and coin sounds are
+ * never gated.
  */
 using UnityEngine;
 
@@ -25,6 +26,7 @@ public class SoundEffectsHelper : MonoBehaviour
 	void Awake () 
 	{
 		Instance = this;	
+		RunVoice = true;
 	}
 
 	

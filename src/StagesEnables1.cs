@@ -54,7 +54,7 @@ public class StagesEnables1 : MonoBehaviour {
 	// Update is called once per frame
 	void Update () {
 
-		if (Input.GetMouseButton (0) && StagesObjects [0].GetComponent<GUITexture>().HitTest(Input.mousePosition)&& StagesObjects [0].GetComponent<GUITexture>().texture!=LookTexture) 
+		if (Input.GetMouseButtonDown (0) && StagesObjects [0].GetComponent<GUITexture>().HitTest(Input.mousePosition)&& StagesObjects [0].GetComponent<GUITexture>().texture!=LookTexture) 
 		{
 			
 			if (AdsManager.Instance != null) 
@@ -70,7 +70,7 @@ public class StagesEnables1 : MonoBehaviour {
 			Invoke("LoadLevel",0f);
 			ChaneOpacity(StagesObjects[0]);
 		}
-		if (Input.GetMouseButton (0) && StagesObjects [1].GetComponent<GUITexture>().HitTest(Input.mousePosition)&& StagesObjects [1].GetComponent<GUITexture>().texture!=LookTexture) 
+		if (Input.GetMouseButtonDown (0) && StagesObjects [1].GetComponent<GUITexture>().HitTest(Input.mousePosition)&& StagesObjects [1].GetComponent<GUITexture>().texture!=LookTexture) 
 		{
 			
 			if (AdsManager.Instance != null) 
@@ -85,7 +85,7 @@ public class StagesEnables1 : MonoBehaviour {
 			Invoke("LoadLevel",0f);
 			ChaneOpacity(StagesObjects[1]);
 		}
-		if (Input.GetMouseButton (0) && StagesObjects [2].GetComponent<GUITexture>().HitTest(Input.mousePosition)&& StagesObjects [2].GetComponent<GUITexture>().texture!=LookTexture) 
+		if (Input.GetMouseButtonDown (0) && StagesObjects [2].GetComponent<GUITexture>().HitTest(Input.mousePosition)&& StagesObjects [2].GetComponent<GUITexture>().texture!=LookTexture) 
 		{
 			
 			if (AdsManager.Instance != null) 
@@ -100,7 +100,7 @@ public class StagesEnables1 : MonoBehaviour {
 			Invoke("LoadLevel",0f);
 			ChaneOpacity(StagesObjects[2]);
 		}
-		if (Input.GetMouseButton (0) && StagesObjects [3].GetComponent<GUITexture>().HitTest(Input.mousePosition)&& StagesObjects [3].GetComponent<GUITexture>().texture!=LookTexture) 
+		if (Input.GetMouseButtonDown (0) && StagesObjects [3].GetComponent<GUITexture>().HitTest(Input.mousePosition)&& StagesObjects [3].GetComponent<GUITexture>().texture!=LookTexture) 
 		{
 			
 			if (AdsManager.Instance != null) 
@@ -113,7 +113,7 @@ public class StagesEnables1 : MonoBehaviour {
 			Invoke("LoadLevel",0f);
 			ChaneOpacity(StagesObjects[3]);
 		}
-		if (Input.GetMouseButton (0) && StagesObjects [4].GetComponent<GUITexture>().HitTest(Input.mousePosition)&& StagesObjects [4].GetComponent<GUITexture>().texture!=LookTexture) 
+		if (Input.GetMouseButtonDown (0) && StagesObjects [4].GetComponent<GUITexture>().HitTest(Input.mousePosition)&& StagesObjects [4].GetComponent<GUITexture>().texture!=LookTexture) 
 		{
 			
 			if (AdsManager.Instance != null) 
@@ -128,7 +128,7 @@ public class StagesEnables1 : MonoBehaviour {
 			Invoke("LoadLevel",0f);
 			ChaneOpacity(StagesObjects[4]);
 		}
-		if (Input.GetMouseButton (0) && StagesObjects [5].GetComponent<GUITexture>().HitTest(Input.mousePosition)&& StagesObjects [5].GetComponent<GUITexture>().texture!=LookTexture) 
+		if (Input.GetMouseButtonDown (0) && StagesObjects [5].GetComponent<GUITexture>().HitTest(Input.mousePosition)&& StagesObjects [5].GetComponent<GUITexture>().texture!=LookTexture) 
 		{
 			
 			if (AdsManager.Instance != null) 
@@ -143,7 +143,7 @@ public class StagesEnables1 : MonoBehaviour {
 			Invoke("LoadLevel",0f);
 			ChaneOpacity(StagesObjects[5]);
 		}
-		if (Input.GetMouseButton (0) && StagesObjects [6].GetComponent<GUITexture>().HitTest(Input.mousePosition)&& StagesObjects [6].GetComponent<GUITexture>().texture!=LookTexture) 
+		if (Input.GetMouseButtonDown (0) && StagesObjects [6].GetComponent<GUITexture>().HitTest(Input.mousePosition)&& StagesObjects [6].GetComponent<GUITexture>().texture!=LookTexture) 
 		{
 			
 			if (AdsManager.Instance != null) 
@@ -158,7 +158,7 @@ public class StagesEnables1 : MonoBehaviour {
 			Invoke("LoadLevel",0f);
 			ChaneOpacity(StagesObjects[6]);
 		}
-		if (Input.GetMouseButton (0) && StagesObjects [7].GetComponent<GUITexture>().HitTest(Input.mousePosition)&& StagesObjects [7].GetComponent<GUITexture>().texture!=LookTexture) 
+		if (Input.GetMouseButtonDown (0) && StagesObjects [7].GetComponent<GUITexture>().HitTest(Input.mousePosition)&& StagesObjects [7].GetComponent<GUITexture>().texture!=LookTexture) 
 		{
 			
 			if (AdsManager.Instance != null) 
@@ -173,7 +173,7 @@ public class StagesEnables1 : MonoBehaviour {
 			Invoke("LoadLevel",0f);
 			ChaneOpacity(StagesObjects[7]);
 		}
-		if (Input.GetMouseButton (0) && StagesObjects [8].GetComponent<GUITexture>().HitTest(Input.mousePosition) && StagesObjects [8].GetComponent<GUITexture>().texture!=LookTexture) 
+		if (Input.GetMouseButtonDown (0) && StagesObjects [8].GetComponent<GUITexture>().HitTest(Input.mousePosition) && StagesObjects [8].GetComponent<GUITexture>().texture!=LookTexture) 
 		{
 			
 			if (AdsManager.Instance != null) 
@@ -188,7 +188,7 @@ public class StagesEnables1 : MonoBehaviour {
 			Invoke("LoadLevel",0f);
 			ChaneOpacity(StagesObjects[8]);
 		}
-		if (Input.GetMouseButton (0) && StagesObjects [9].GetComponent<GUITexture>().HitTest(Input.mousePosition)&& StagesObjects [9].GetComponent<GUITexture>().texture!=LookTexture) 
+		if (Input.GetMouseButtonDown (0) && StagesObjects [9].GetComponent<GUITexture>().HitTest(Input.mousePosition)&& StagesObjects [9].GetComponent<GUITexture>().texture!=LookTexture) 
 		{
 			
 			if (AdsManager.Instance != null) 
@@ -203,7 +203,7 @@ public class StagesEnables1 : MonoBehaviour {
 			Invoke("LoadLevel",0f);
 			ChaneOpacity(StagesObjects[9]);
 		}
-		if (Input.GetMouseButton (0) && StagesObjects [10].GetComponent<GUITexture>().HitTest(Input.mousePosition)&& StagesObjects [10].GetComponent<GUITexture>().texture!=LookTexture) 
+		if (Input.GetMouseButtonDown (0) && StagesObjects [10].GetComponent<GUITexture>().HitTest(Input.mousePosition)&& StagesObjects [10].GetComponent<GUITexture>().texture!=LookTexture) 
 		{
 			
 			if (AdsManager.Instance != null) 
@@ -218,7 +218,7 @@ public class StagesEnables1 : MonoBehaviour {
 			Invoke("LoadLevel",0f);
 			ChaneOpacity(StagesObjects[10]);
 		}
-		if (Input.GetMouseButton (0) && StagesObjects [11].GetComponent<GUITexture>().HitTest(Input.mousePosition)&& StagesObjects [11].GetComponent<GUITexture>().texture!=LookTexture) 
+		if (Input.GetMouseButtonDown (0) && StagesObjects [11].GetComponent<GUITexture>().HitTest(Input.mousePosition)&& StagesObjects [11].GetComponent<GUITexture>().texture!=LookTexture) 
 		{
 			
 			if (AdsManager.Instance != null) 
@@ -233,7 +233,7 @@ public class StagesEnables1 : MonoBehaviour {
 			Invoke("LoadLevel",0f);
 			ChaneOpacity(StagesObjects[11]);
 		}
-		if (Input.GetMouseButton (0) && StagesObjects [12].GetComponent<GUITexture>().HitTest(Input.mousePosition)&& StagesObjects [12].GetComponent<GUITexture>().texture!=LookTexture) 
+		if (Input.GetMouseButtonDown (0) && StagesObjects [12].GetComponent<GUITexture>().HitTest(Input.mousePosition)&& StagesObjects [12].GetComponent<GUITexture>().texture!=LookTexture) 
 		{
 			
 			if (AdsManager.Instance != null) 
@@ -248,7 +248,7 @@ public class StagesEnables1 : MonoBehaviour {
 			Invoke("LoadLevel",0f);
 			ChaneOpacity(StagesObjects[12]);
 		}
-		if (Input.GetMouseButton (0) && StagesObjects [13].GetComponent<GUITexture>().HitTest(Input.mousePosition)&& StagesObjects [13].GetComponent<GUITexture>().texture!=LookTexture) 
+		if (Input.GetMouseButtonDown (0) && StagesObjects [13].GetComponent<GUITexture>().HitTest(Input.mousePosition)&& StagesObjects [13].GetComponent<GUITexture>().texture!=LookTexture) 
 		{
 			
 			if (AdsManager.Instance != null) 
@@ -263,7 +263,7 @@ public class StagesEnables1 : MonoBehaviour {
 			Invoke("LoadLevel",0f);
 			ChaneOpacity(StagesObjects[13]);
 		}
-		if (Input.GetMouseButton (0) && StagesObjects [14].GetComponent<GUITexture>().HitTest(Input.mousePosition)&& StagesObjects [14].GetComponent<GUITexture>().texture!=LookTexture) 
+		if (Input.GetMouseButtonDown (0) && StagesObjects [14].GetComponent<GUITexture>().HitTest(Input.mousePosition)&& StagesObjects [14].GetComponent<GUITexture>().texture!=LookTexture) 
 		{
 			
 			if (AdsManager.Instance != null) 

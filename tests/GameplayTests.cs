@@ -662,6 +662,10 @@ public class GameplayTests : Scene
 		buttons.TiltControl();
 		Engine.Run(1);
 		Assert.Equal(1, Time.timeScale);
+		buttons.SettingButton();
+		buttons.SteeringControl();
+		Assert.Equal(RigidbodyConstraints.None, car.GetComponent<Rigidbody>().constraints);
+		Assert.True(GameObject.Find("Radio") != null);
 
 		buttons.CanvasObj.SetActive(true);
 		CanvasHandler.Setting_bool = true;

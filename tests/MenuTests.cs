@@ -113,23 +113,21 @@ public class MenuTests : Scene
 		{
 			Engine.Log.Clear();
 			act();
-			string page = Engine.Log.Find(l => l.StartsWith("OpenURL https://"));
-			Assert.NotNull(page);
-			pages.Add(page);
+			pages.Add(Assert.Single(Engine.Log, l => l.StartsWith("OpenURL https://")));
 		};
 		foreach (string flag in new[] { "RateUsButton", "MoreGamesButton", "GoatGame_AD", "DogGame_AD", "GameLinkButton" })
-			open(() => { Menu(flag); Tap(0); });
-		open(() => { Menu("GameLinkButton").gameObject.name = "Tank Assassin"; Tap(0); });
+			open(() => { Menu(flag); Hold(0); });
+		open(() => { Menu("GameLinkButton").gameObject.name = "Tank Assassin"; Hold(0); });
 		open(() =>
 		{
 			Engine.Load("Menu", () => { GameObject ad = Go("Ad"); Button(ad, 0); ad.AddComponent<Pakistani_truck_add>(); });
-			Tap(0);
+			Hold(0);
 		});
 		foreach (string flag in new[] { "ChinchiAd", "ChinchiLoderAd", "PakistaniTruckAd", "Chingchi2Ad", "DesertTruckAd", "StuntCarAd" })
 			open(() =>
 			{
 				Engine.Load("Menu", () => { GameObject ad = Go("Ad"); Button(ad, 0); typeof(AdButton).GetField(flag).SetValue(ad.AddComponent<AdButton>(), true); });
-				Tap(0);
+				Hold(0);
 			});
 		ButtonControllerForAds links = Go("Links").AddComponent<ButtonControllerForAds>();
 		ButtonScript buttons = Go("Buttons").AddComponent<ButtonScript>();
@@ -169,7 +167,7 @@ public class MenuTests : Scene
 		Engine.Step();
 		Tap(0);
 		Tap(100);
-		Tap(200);
+		Hold(200);
 		Assert.Equal(new[] { off, off, off }, new[] { music.texture, sound.texture, steering.texture });
 		Assert.False(MenuButtons.Music1);
 		Assert.False(MenuButtons.Sound);
@@ -179,6 +177,7 @@ public class MenuTests : Scene
 
 		Engine.Load("MainMenu", build);
 		Assert.False(GameObject.Find("Music").GetComponent<AudioSource>().isPlaying);
+		Assert.Same(on, GameObject.Find("SteeringAndButtonButton").GetComponent<GUITexture>().texture);
 		MenuButtons.Music1 = true;
 	}
 
@@ -221,6 +220,7 @@ public class MenuTests : Scene
 		Engine.Load("Level1", () =>
 		{
 			Go("Sounds").AddComponent<SoundEffectsHelper>();
+			Button(Go("Other"), 300).gameObject.AddComponent<MenuButtons>();
 			hud = Go("Hud");
 			pauseMenu = Go("PauseMenu");
 			pause = Go("Pause");
@@ -251,6 +251,12 @@ public class MenuTests : Scene
 		Assert.False(pauseMenu.activeSelf);
 		Assert.True(hud.activeSelf && pause.activeSelf);
 		Assert.True(RCCCarControllerV2.RunSound);
+		Tap(0);
+		ChangeControl.ResumeButton = true;
+		Engine.Step();
+		Assert.False(ChangeControl.ResumeButton || pauseMenu.activeSelf);
+		Assert.Equal(1, Time.timeScale);
+		Assert.DoesNotContain(Engine.Log, l => l.StartsWith("NullReferenceException"));
 
 		ButtonScript game = GameButtons();
 		game.PlayButton();
@@ -261,7 +267,7 @@ public class MenuTests : Scene
 		game.Pause();
 		Assert.True(game.PausePanel.activeSelf);
 		Assert.False(RCCCarControllerV2.RunSound);
-		Time.timeScale = 0;
+		Assert.Equal(0, Time.timeScale);
 		game.Resume();
 		Assert.False(game.PausePanel.activeSelf);
 		Assert.Equal(1, Time.timeScale);
@@ -429,7 +435,7 @@ public class MenuTests : Scene
 			info.Bar2 = Go("Bar2").AddComponent<Image>();
 			info.Bar3 = Go("Bar3").AddComponent<Image>();
 			info.time = 1;
-			info.Car1Range = new[] { 0.9f, 0.9f, 0.9f };
+			info.Car1Range = new[] { 0.9f, 0.3f, 0.9f };
 			info.Car2Range = new[] { 0.5f, 0.6f, 0.7f };
 			info.Car3Range = new[] { 0.2f, 0.4f, 0.6f };
 			info.Car4Range = new[] { 1f, 1f, 1f };
@@ -450,6 +456,8 @@ public class MenuTests : Scene
 		Assert.Equal(0, Button_Which_Show_Car_OneByOne.CarSelectedIndex);
 		Assert.Equal(new[] { true, false, false }, cars.Select(c => c.activeSelf));
 		Assert.Null(lockIcon.texture);
+		Engine.Run(1);
+		Assert.Equal(new[] { 0.9f, 0.3f, 0.9f }, new[] { info.Bar1.fillAmount, info.Bar2.fillAmount, info.Bar3.fillAmount });
 		Tap(0);
 		Assert.Equal(new[] { false, true, false }, cars.Select(c => c.activeSelf));
 	}
@@ -530,7 +538,6 @@ public class MenuTests : Scene
 			Engine.Step();
 			Assert.Equal("Chingchi_Loder", Application.loadedLevelName);
 
-			SoundEffectsHelper.RunVoice = true;
 			Engine.Load("Chingchi_Loder", () =>
 			{
 				SoundEffectsHelper voices = Go("Sounds").AddComponent<SoundEffectsHelper>();

@@ -37,6 +37,15 @@ public abstract class Scene
 		Engine.Step();
 	}
 
+	/// <summary>Press and hold for four frames, then release.</summary>
+	protected static void Hold(float x)
+	{
+		Engine.Mouse(new Vector3(x + 10, 10, 0), true);
+		Engine.Run(0.08f);
+		Engine.Mouse(new Vector3(x + 10, 10, 0), false);
+		Engine.Step();
+	}
+
 	protected static T Asset<T>(string name) where T : Object
 	{
 		return (T)Resources.Load(name, typeof(T));

@@ -28,11 +28,13 @@ namespace UnityEngine
 		public override bool Equals(object other) { return other is Object o ? this == o : other == null && this == null; }
 		public override int GetHashCode() { return base.GetHashCode(); }
 
-		/// <summary>Removes a GameObject with its children and components.</summary>
+		/// <summary>Removes a GameObject with its children and components, or frees an asset such as a texture.</summary>
 		public static void Destroy(Object obj)
 		{
-			if (obj != null)
+			if (obj is GameObject)
 				Engine.DestroyObject((GameObject)obj);
+			else if (obj != null)
+				obj.destroyed = true;
 		}
 
 		/// <summary>Copies a GameObject with its children and components, and wakes the copy.</summary>

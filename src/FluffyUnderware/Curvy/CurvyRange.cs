@@ -120,8 +120,9 @@ namespace FluffyUnderware.Curvy
         }
         public override int GetHashCode()
         {
-            // The anonymous type combines the hashes of the exact Mode, From and To values.
-            return new { Mode, From, To }.GetHashCode();
+            // Only Mode is hashed: Equals compares From and To approximately, so ranges that are
+            // equal may differ in their exact ends.
+            return Mode.GetHashCode();
         }
         #endregion
 
