@@ -37,7 +37,7 @@ public class ChangeControl : MonoBehaviour {
     // Update is called once per frame
     void Update()
     {
-        if (((gameObject.activeInHierarchy)) && (ResumeButton == false))
+        if (gameObject.activeInHierarchy && (ResumeButton == false))
         {
             Car1.GetComponent<RCCCarControllerV2>().steeringWheelControl = false;
             Car2.GetComponent<RCCCarControllerV2>().steeringWheelControl = false;

@@ -40,7 +40,7 @@ public class FadeScript : MonoBehaviour {
 				Level.SetActive (false);
 			
 			} else {
-				if (OnlyOnce == true && OnlyOnce == true) {
+				if (OnlyOnce == true) {
 					if(Heyzap.HZVideoAd.IsAvailable()){
 						Heyzap.HZVideoAd.Show();
 						OnlyOnce = false;
