@@ -15,26 +15,18 @@ public class ParticleScript : MonoBehaviour {
    
     public void WaterDropEffectMethod(Vector3 position)
     {
-        Vector3 temp = position;
-
-        temp.y += 2.0f;
-
-        position = temp;
+        position.y += 2.0f;
         instantiate(WaterDropEffect, position);
     }
 
     public void FireWorksMethod(Vector3 position)
     {
-        Vector3 temp = position;
-
-        temp.y += 2.0f;
-
-        position = temp;
+        position.y += 2.0f;
         instantiate(FireWorks, position);
     }
 
     void instantiate(GameObject prefab, Vector3 position)
     {
-        GameObject Obj = Instantiate(prefab, position, Quaternion.identity) as GameObject;
+        Instantiate(prefab, position, Quaternion.identity);
     }
 }
