@@ -37,25 +37,25 @@ public class Button_Which_Show_Car_OneByOne : MonoBehaviour
         if (CounterForCar == 0)
         {
             CarSelectedIndex = 0;
-            Car1.gameObject.transform.gameObject.SetActive(true);
-            Car2.gameObject.transform.gameObject.SetActive(false);
-            Car3.gameObject.transform.gameObject.SetActive(false);
+            Car1.gameObject.SetActive(true);
+            Car2.gameObject.SetActive(false);
+            Car3.gameObject.SetActive(false);
         }
 
         else if (CounterForCar == 1)
         {
             CarSelectedIndex = 1;
-            Car2.gameObject.transform.gameObject.SetActive(true);
-            Car1.gameObject.transform.gameObject.SetActive(false);
-            Car3.gameObject.transform.gameObject.SetActive(false);
+            Car2.gameObject.SetActive(true);
+            Car1.gameObject.SetActive(false);
+            Car3.gameObject.SetActive(false);
         }
 
         else if (CounterForCar == 2)
         {
             CarSelectedIndex = 2;
-            Car3.gameObject.transform.gameObject.SetActive(true);
-            Car2.gameObject.transform.gameObject.SetActive(false);
-            Car1.gameObject.transform.gameObject.SetActive(false);
+            Car3.gameObject.SetActive(true);
+            Car2.gameObject.SetActive(false);
+            Car1.gameObject.SetActive(false);
         }
     }
 
@@ -109,35 +109,35 @@ public class Button_Which_Show_Car_OneByOne : MonoBehaviour
             {
 				LockText.gameObject.SetActive(false);
                 CarSelectedIndex = 0;
-                Car1.gameObject.transform.gameObject.SetActive(true);
-                Car2.gameObject.transform.gameObject.SetActive(false);
-                Car3.gameObject.transform.gameObject.SetActive(false);
+                Car1.gameObject.SetActive(true);
+                Car2.gameObject.SetActive(false);
+                Car3.gameObject.SetActive(false);
             }
 
             else if (CounterForCar == 1)
             {
 				LockText.gameObject.SetActive(false);
                 CarSelectedIndex = 1;
-                Car2.gameObject.transform.gameObject.SetActive(true);
-                Car1.gameObject.transform.gameObject.SetActive(false);
-                Car3.gameObject.transform.gameObject.SetActive(false);
+                Car2.gameObject.SetActive(true);
+                Car1.gameObject.SetActive(false);
+                Car3.gameObject.SetActive(false);
             }
 
             else if (CounterForCar == 2)
             {
 				LockText.gameObject.SetActive(false);
                 CarSelectedIndex = 2;
-                Car3.gameObject.transform.gameObject.SetActive(true);
-                Car2.gameObject.transform.gameObject.SetActive(false);
-                Car1.gameObject.transform.gameObject.SetActive(false);
+                Car3.gameObject.SetActive(true);
+                Car2.gameObject.SetActive(false);
+                Car1.gameObject.SetActive(false);
             }
 			else if (CounterForCar == 3)
 			{
 				LockText.gameObject.SetActive(false);
                 CarSelectedIndex = 3;
-                Car2.gameObject.transform.gameObject.SetActive(false);
-                Car1.gameObject.transform.gameObject.SetActive(false);
-                Car3.gameObject.transform.gameObject.SetActive(false);
+                Car2.gameObject.SetActive(false);
+                Car1.gameObject.SetActive(false);
+                Car3.gameObject.SetActive(false);
 			}
         }
      
