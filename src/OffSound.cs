@@ -16,8 +16,7 @@ public class OffSound : MonoBehaviour
 	}
 
 	// Update is called once per frame
-	void Update
-		()
+	void Update ()
 	{
 	
 	}
